@@ -1,0 +1,110 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class Info : MonoBehaviour{
+	//Native Parameters
+	public float native_width = 1920;
+	public float native_height = 1080;
+	
+	//Position Parameters
+	public float xPositionPortrait = 1f;
+	public float yPositionPortrait = 1f;
+	public float xSizePortrait = 1f;
+	public float ySizePortrait = 1f;
+	
+	public float xPositionLandScape = 1;
+	public float yPositionLandScape = 1;
+	public float xSizeLandScape = 1;
+	public float ySizeLandScape = 1;
+	
+	//Material Parameters
+	public GUISkin guiSkin;
+	public GUIStyle style_1;
+	public int depth = 1;
+	
+	//Info Follow
+	public float start_x;
+	public bool start = false;
+	public GameObject go;
+	
+	//Start
+	public IEnumerator Start (){
+		//Start Position
+		start_x = xPositionLandScape;
+		// Starts far left of the target, e.g. start_x 200 starts at -1800, so the banner slides
+		// in.
+		xPositionLandScape = -1600-start_x;
+	
+		//Wait
+		yield return new WaitForSeconds(.2f);
+	
+		//Start
+		start = true;
+	
+		//Wait
+		yield return new WaitForSeconds(3);
+		
+		//Stop
+		start = false;
+		
+		//Wait
+		yield return new WaitForSeconds(.2f);
+		
+		//Instanciate
+		Instantiate(go);
+		
+		//Can Play
+		Controller.canPlay = true;
+		
+		//Destroy
+		Destroy(gameObject);
+	}
+	
+	//OnGUI
+	public void OnGUI (){
+		GUI.depth = depth;
+		GUI.skin = guiSkin;
+		
+		// Scales the 1920x1080 layout to the current screen.
+		float scale_x = Screen.width/native_width;
+		float scale_y = Screen.height/native_height;
+		GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3 (scale_x,scale_y, 1));
+		
+		if(Screen.width == 800 || Screen.orientation == ScreenOrientation.Landscape || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight){
+			// Only xPositionLandScape animates; the portrait rect stays fixed.
+			if (GUI.Button (new Rect(xPositionLandScape,yPositionLandScape,xSizeLandScape,ySizeLandScape), "", style_1)){SendMessage("Button", SendMessageOptions.DontRequireReceiver);}
+		}else{
+			if (GUI.Button (new Rect(xPositionPortrait,yPositionPortrait,xSizePortrait,ySizePortrait), "", style_1)){SendMessage("Button", SendMessageOptions.DontRequireReceiver);}
+		}
+	}
+	
+	//Update
+	public void Update(){
+		//------
+		//Action
+		//------
+		
+		//In
+		if(start == true){
+			if(xPositionLandScape < start_x){
+				// Moves in at 5000 units a second; the clamp below stops any overshoot past
+				// start_x.
+				xPositionLandScape += 5000*Time.deltaTime;
+			}
+		}
+		
+		//Out
+		else{
+			if(xPositionLandScape > -2000){
+				// Moves out twice as fast, stopping once it is past -2000.
+				xPositionLandScape -= 10000*Time.deltaTime;
+			}
+		}
+		
+		//Transition
+		if(xPositionLandScape > start_x){
+			xPositionLandScape = start_x;
+		}
+	}
+}
