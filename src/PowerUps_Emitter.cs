@@ -74,7 +74,7 @@ public class PowerUps_Emitter : MonoBehaviour
 			GameObject powerUp_Clone = (GameObject)Instantiate (powerups [UnityEngine.Random.Range (0, powerupsQTY)]);
 
 			//Atualiza a posição do carro pra ele iniciar em cima da estrada
-			powerUp_Clone.transform.position = new Vector3 (powerUp_Clone.transform.position.x,
+			powerUp_Clone.transform.position = new Vector3 (this.transform.position.x,
 			                                                powerUp_Clone.transform.position.y,
 			                                                this.transform.position.z + 10);
 		}

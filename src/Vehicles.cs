@@ -144,7 +144,7 @@ public class Vehicles : MonoBehaviour
 		while (true) {
 
 			// Float overload: waits a random 1 to 2 seconds between swerve rolls.
-			yield return new WaitForSeconds(UnityEngine.Random.Range (1, 2));
+			yield return new WaitForSeconds(UnityEngine.Random.Range (1f, 2f));
 
 			if (UnityEngine.Random.Range (1, 10) < 6) {
 				//define se o carro vai virar ou nao pro lado enquanto roda
