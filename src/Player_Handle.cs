@@ -47,9 +47,7 @@ public class Player_Handle : MonoBehaviour{
 	public void Surpass (){
 		audio.Play ();
 		Controller.overtakes += 10 * Controller.times;
-		// One place up for each car passed, and first place is the best there is.
-		if(Position_Controller.position > 1){
-			Position_Controller.position -= 1;
-		}
+		// One place up for each car passed.
+		Position_Controller.position -= 1;
 	}
 }
