@@ -6,6 +6,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
+using static Scene;
 
 float seconds = 0, held = 0;
 if (args.Length != 2 || !Number (args[0], out seconds) || !Number (args[1], out held)) {
@@ -14,7 +15,7 @@ if (args.Length != 2 || !Number (args[0], out seconds) || !Number (args[1], out 
 }
 
 // The player's car, its wheelie clips, the round, the accelerator and the HUD.
-var player = Box ("Player", 1.47f, 0, 0.8f, 1.6f, null);
+var player = Box ("Player", 1.47f, 0, 0.8f, 1.6f);
 player.tag = "Player";
 player.AddComponent<Player_Handle> ();
 player.AddComponent<AudioSource> ();
@@ -47,15 +48,7 @@ Engine.Prefab (road);
 new GameObject ("Level_Instantiate").AddComponent<Level_Instantiate> ().level = new[] { road };
 
 // A car and its detectors, and the traffic that play starts with.
-var car = new GameObject ("Car");
-car.AddComponent<Vehicles> ();
-car.AddComponent<AudioSource> ();
-Box ("Collision_Detector", 0, 0, 0.8f, 1.6f, car).AddComponent<Vehicles_Collision_Detector> ();
-var sides = Box ("Collision_Detector_Sides", 0, 0, 1.2f, 3, car).AddComponent<Vehicles_Collision_Detector_Sides> ();
-sides.shoot_effect = sides.shoot_effect_big = sides.score_message_big = blank;
-Box ("Surpass_Collision_Detector", 0, 0, 10, 0.2f, car).AddComponent<Surpass_Collision_Detector> ();
-Box ("RayCast", 0, 0.9f, 0.2f, 0.2f, car).AddComponent<RayCast> ();
-Engine.Prefab (car);
+var car = Car (blank);
 var traffic = new GameObject ("Traffic");
 var holder = Place ("Vehicles_Emitter_Holder", 1.47f, 30, traffic).AddComponent<Vehicles_Emitter_Holder> ();
 holder.vehicles = new[] { car };
@@ -98,20 +91,3 @@ return 0;
 
 static bool Number (string text, out float value) =>
 	float.TryParse (text, NumberStyles.Float, CultureInfo.InvariantCulture, out value) && float.IsFinite (value) && value >= 0;
-
-// An object at (x, 0, z), under parent where one is given.
-static GameObject Place (string name, float x, float z, GameObject parent)
-{
-	var go = new GameObject (name);
-	go.transform.position = new Vector3 (x, 0, z);
-	go.transform.parent = parent?.transform;
-	return go;
-}
-
-// The same with a box w wide and l long.
-static GameObject Box (string name, float x, float z, float w, float l, GameObject parent)
-{
-	var go = Place (name, x, z, parent);
-	go.AddComponent<BoxCollider> ().size = new Vector3 (w, 2, l);
-	return go;
-}

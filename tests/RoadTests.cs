@@ -106,7 +106,7 @@ public class RoadTests : SceneTest
 	{
 		var player = Player ();
 		Make ("Round").AddComponent<Position_Controller> ();
-		var a = Put (Car (false), 1.47f, 2.2f);
+		var a = Put (Car (), 1.47f, 2.2f);
 		Make ("Detector", 1.47f, 2.2f, 3, 1.6f, a).AddComponent<Vehicle_Detector> ();
 		var b = Make ("Car", 2.47f, 12);
 		b.AddComponent<AudioSource> ();
@@ -117,6 +117,8 @@ public class RoadTests : SceneTest
 		Console.SetOut (log);
 		Engine.Step ();
 		Controller.canPlay = true;
+		Player_Handle.turbo = true;
+		Player_Handle.speed_actual = 36;
 		Engine.Run (0.2f);
 		Console.SetOut (console);
 		Assert.Contains ("Player", log.ToString ());

@@ -28,15 +28,8 @@ public abstract class SceneTest
 	}
 
 	// An object at (x, 0, z) under parent, with a box w wide and l long where w is given.
-	protected static GameObject Make (string name, float x = 0, float z = 0, float w = 0, float l = 1, GameObject parent = null)
-	{
-		var go = new GameObject (name);
-		go.transform.position = new Vector3 (x, 0, z);
-		go.transform.parent = parent?.transform;
-		if (w > 0)
-			go.AddComponent<BoxCollider> ().size = new Vector3 (w, 2, l);
-		return go;
-	}
+	protected static GameObject Make (string name, float x = 0, float z = 0, float w = 0, float l = 1, GameObject parent = null) =>
+		w > 0 ? Scene.Box (name, x, z, w, l, parent) : Scene.Place (name, x, z, parent);
 
 	protected static GameObject Player (float x = 1.47f, float z = 0)
 	{
@@ -47,20 +40,7 @@ public abstract class SceneTest
 		return player;
 	}
 
-	// A car as the race's prefab has it: detectors, side contact, overtake and road-side ray.
-	protected static GameObject Car (bool drives = true)
-	{
-		var car = Make ("Car");
-		if (drives)
-			car.AddComponent<Vehicles> ();
-		car.AddComponent<AudioSource> ();
-		Make ("Collision_Detector", 0, 0, 0.8f, 1.6f, car).AddComponent<Vehicles_Collision_Detector> ();
-		var sides = Make ("Collision_Detector_Sides", 0, 0, 1.2f, 3, car).AddComponent<Vehicles_Collision_Detector_Sides> ();
-		sides.shoot_effect = sides.shoot_effect_big = sides.score_message_big = Engine.Prefab (Make ("Effect"));
-		Make ("Surpass_Collision_Detector", 0, 0, 10, 0.2f, car).AddComponent<Surpass_Collision_Detector> ();
-		Make ("RayCast", 0, 0.9f, 0.2f, 0.2f, car).AddComponent<RayCast> ();
-		return Engine.Prefab (car);
-	}
+	protected static GameObject Car () => Scene.Car (Engine.Prefab (Make ("Effect")));
 
 	protected static GameObject Put (GameObject prefab, float x, float z)
 	{
