@@ -104,7 +104,7 @@ public class Vehicles : MonoBehaviour
 			transform.eulerAngles = new Vector3 (transform.eulerAngles.x,
 			                                     5,
 			                                     transform.eulerAngles.z);
-		} else { //volta a rotacao para 0
+		} else if (crashed == false) { //volta a rotacao para 0
 			transform.eulerAngles = new Vector3 (transform.eulerAngles.x,
 			                                     0,
 			                                     transform.eulerAngles.z);
@@ -118,12 +118,10 @@ public class Vehicles : MonoBehaviour
 			                                  transform.position.y,
 			                                  transform.position.z);
 			
-				// This edits a raw quaternion component instead of an angle, so the spin rate is
-				// not in degrees.
-				transform.rotation = new Quaternion (transform.rotation.x,
-			                                     (transform.rotation.y - (60) * Time.deltaTime),
-			                                     transform.rotation.z,
-			                                     transform.rotation.w);
+				// Spins 60 degrees a second about the vertical axis.
+				transform.eulerAngles = new Vector3 (transform.eulerAngles.x,
+			                                     (transform.eulerAngles.y - (60) * Time.deltaTime),
+			                                     transform.eulerAngles.z);
 			}
 		
 			if (explode_right == lh) {
@@ -131,10 +129,9 @@ public class Vehicles : MonoBehaviour
 			                                  transform.position.y,
 			                                  transform.position.z);
 			
-				transform.rotation = new Quaternion (transform.rotation.x,
-			                                     (transform.rotation.y + (60) * Time.deltaTime),
-			                                     transform.rotation.z,
-			                                     transform.rotation.w);
+				transform.eulerAngles = new Vector3 (transform.eulerAngles.x,
+			                                     (transform.eulerAngles.y + (60) * Time.deltaTime),
+			                                     transform.eulerAngles.z);
 			}
 		}
 	}

@@ -58,8 +58,9 @@ public class Vehicles_Collision_Detector_Sides : MonoBehaviour
 			}
 			
 			// Dead also adds 10 × times, so a shielded kill at times = 2 yields 40 points on the
-			// first contact.
-			Dead ();
+			// first contact; a wreck is not killed again.
+			if (dead == false)
+				Dead ();
 		}
 
 	}

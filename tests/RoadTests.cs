@@ -151,7 +151,7 @@ public class RoadTests : SceneTest
 		Engine.Run (1);
 		player.transform.position = car.transform.position;
 		Engine.Step ();
-		Assert.Equal (60, Controller.score);
+		Assert.Equal (40, Controller.score);
 		Assert.False (Player_Handle.crashed);
 
 		Make ("Van", player.transform.position.x, player.transform.position.z, 1, 1).AddComponent<Vehicles_OtherVehicles_Detector> ();
