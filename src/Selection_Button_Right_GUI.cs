@@ -103,7 +103,6 @@ public class Selection_Button_Right_GUI : MonoBehaviour {
 
     //Call Button function when button clicked, change beetwen characters on characters normal level
     public virtual void OnGUI() {
-        bool buttonActive_Bool = true;
         // In Unity's GUI a lower depth draws on top of higher ones.
         GUI.depth = depth;
         GUI.skin =guiSkin;
@@ -115,7 +114,7 @@ public class Selection_Button_Right_GUI : MonoBehaviour {
 		
 		
 		//the button depending on orientation and active variable
-        if (buttonActive == buttonActive_Bool) {
+        if (buttonActive == true) {
             // An 800-pixel-wide screen uses the landscape rect whatever the orientation.
             if ((Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight))
 	        {

@@ -49,11 +49,11 @@ public class Vehicles : MonoBehaviour
 		if (UnityEngine.Random.Range (1, 10) < 6)
 			if (UnityEngine.Random.Range (1, 10) < 6) {
 				turn_left = true;
-				yield return new WaitForSeconds((float)1);
+				yield return new WaitForSeconds(1);
 				turn_left = false;
 		} else {
 				turn_right = true;
-				yield return new WaitForSeconds((float)1);
+				yield return new WaitForSeconds(1);
 				turn_right = false;
 		}
 		
@@ -63,14 +63,12 @@ public class Vehicles : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		bool lh = true;
-
 		//Atualiza a posição para baixo
 
 		transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.z + speed * Time.deltaTime);
 
 		//se os carros novos chegam muito perto ou os que estão atras passam muito do player destroi.
-		if (Controller.canPlay == lh) {
+		if (Controller.canPlay == true) {
 			// Cars more than 6 units behind the player are removed.
 			if (transform.position.z < player.transform.position.z - 6)
 				Destroy (this.gameObject);
@@ -88,7 +86,7 @@ public class Vehicles : MonoBehaviour
 
 		// Lateral drift stops at the road sides (-0.25 / 3.25), and the car only leans while it is
 		// actually moving.
-		if (turn_left == lh && transform.position.x > side_limit_left) {
+		if (turn_left == true && transform.position.x > side_limit_left) {
 			transform.position = new Vector3 (transform.position.x - (1.8f) * Time.deltaTime,
 			                                  transform.position.y,
 			                                  transform.position.z);
@@ -96,7 +94,7 @@ public class Vehicles : MonoBehaviour
 			transform.eulerAngles = new Vector3 (transform.eulerAngles.x,
 			                                     -5,
 			                                     transform.eulerAngles.z);
-		} else if (turn_right == lh && transform.position.x < side_limit_right) {
+		} else if (turn_right == true && transform.position.x < side_limit_right) {
 			transform.position = new Vector3 (transform.position.x + (1.8f) * Time.deltaTime,
 			                                  transform.position.y,
 			                                  transform.position.z);
@@ -112,8 +110,8 @@ public class Vehicles : MonoBehaviour
 
 		// The crash spin runs every frame and never stops; the object keeps sliding sideways at 8
 		// units per second until culled.
-		if (crashed == lh) {
-			if (explode_left == lh) {
+		if (crashed == true) {
+			if (explode_left == true) {
 				transform.position = new Vector3 (transform.position.x - (8) * Time.deltaTime,
 			                                  transform.position.y,
 			                                  transform.position.z);
@@ -124,7 +122,7 @@ public class Vehicles : MonoBehaviour
 			                                     transform.eulerAngles.z);
 			}
 		
-			if (explode_right == lh) {
+			if (explode_right == true) {
 				transform.position = new Vector3 (transform.position.x + (8) * Time.deltaTime,
 			                                  transform.position.y,
 			                                  transform.position.z);
@@ -147,11 +145,11 @@ public class Vehicles : MonoBehaviour
 				//define se o carro vai virar ou nao pro lado enquanto roda
 				if (UnityEngine.Random.Range (1, 10) < 6) {
 					turn_left = true;
-					yield return new WaitForSeconds((float)1); //contador para desabilitar a virada depois de virar
+					yield return new WaitForSeconds(1); //contador para desabilitar a virada depois de virar
 					turn_left = false;
 				} else {
 					turn_right = true;
-					yield return new WaitForSeconds((float)1); //contador para desabilitar a virada depois de virar
+					yield return new WaitForSeconds(1); //contador para desabilitar a virada depois de virar
 					turn_right = false;
 				}
 

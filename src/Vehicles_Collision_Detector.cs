@@ -24,10 +24,9 @@ public class Vehicles_Collision_Detector : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		bool lh = true;
 		// Reads the parent car's crash sound as the signal that this car has collided; the flag is
 		// only ever set once.
-		if (transform.parent.audio.isPlaying == lh)
+		if (transform.parent.audio.isPlaying == true)
 		if (crashed == false) {
 			crashed = true; //colide somente 1x
 		}

@@ -39,10 +39,9 @@ public class Vehicles_Collision_Detector_Sides : MonoBehaviour
 	//colisoes com o player com o escudo habilitado
 	public virtual void OnTriggerEnter (Collider other)
 	{
-		bool v = true;
 		// With the shield on, every player contact kills the car, whatever its health.
 		if (other.tag == "Player")
-		if (Shield_Controller.shield == v) {
+		if (Shield_Controller.shield == true) {
 			GameObject shoot_effect_Clone = (GameObject)Instantiate (shoot_effect);
 			shoot_effect_Clone.transform.position = transform.position;
 			shoot_effect_Clone.transform.parent = transform;
