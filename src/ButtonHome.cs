@@ -15,7 +15,7 @@ public class ButtonHome : MonoBehaviour
 			Touch touch = Input.touches [0]; //toque vai ser o primeiro e único!
 			// Fires on release, so a drag that ends over the button still counts.
 			if (touch.phase == TouchPhase.Ended)		//só reconhece quando termina o toque
-				if ((guiTexture.HitTest (touch.position))) {		//Caso o toque aconteça nas coordenadas
+				if (guiTexture.HitTest (touch.position)) {		//Caso o toque aconteça nas coordenadas
 					audio.Play ();
 					// Opens the ad and the loading overlay; scene change is left to those prefabs.
 					Instantiate (ShowAds);

@@ -13,12 +13,12 @@ public class Button_Accelerate : MonoBehaviour {
                 // Holding restarts the idle count.
                 speed_top_counter = 0;
             }
-            if (!(Input.GetMouseButton(0))) {
+            if (!Input.GetMouseButton(0)) {
                 Player_Handle.turbo = false;
                 speed_top_counter += 30 * Time.deltaTime;
             }
             // At 30 per second, roughly 13.3 idle seconds pass 400; top speed then resets to 36.
-            if (!(speed_top_counter <= 400)) {
+            if (speed_top_counter > 400) {
                 speed_top_counter = 0;
                 Player_Handle.speed_top = 36;
             }

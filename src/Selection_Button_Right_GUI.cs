@@ -116,7 +116,7 @@ public class Selection_Button_Right_GUI : MonoBehaviour {
 		//the button depending on orientation and active variable
         if (buttonActive == true) {
             // An 800-pixel-wide screen uses the landscape rect whatever the orientation.
-            if ((Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight))
+            if (Screen.width == 800 || Screen.orientation == ScreenOrientation.Landscape || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight)
 	        {
                 if (GUI.Button(new Rect(xPositionLandScape,yPositionLandScape, xSizeLandScape, ySizeLandScape), "", style_1))
                 {

@@ -76,10 +76,10 @@ public class Vehicles : MonoBehaviour
 			// Cars are allowed to get further ahead when the player is fast: 60 units above speed
 			// 26, 40 otherwise.
 			if (Player_Handle.speed_actual > 26) {
-				if (transform.position.z > player.transform.position.z + (60))
+				if (transform.position.z > player.transform.position.z + 60)
 					Destroy (this.gameObject);
 			} else {
-				if (transform.position.z > player.transform.position.z + (40))
+				if (transform.position.z > player.transform.position.z + 40)
 					Destroy (this.gameObject);
 			}
 		}
@@ -87,7 +87,7 @@ public class Vehicles : MonoBehaviour
 		// Lateral drift stops at the road sides (-0.25 / 3.25), and the car only leans while it is
 		// actually moving.
 		if (turn_left == true && transform.position.x > side_limit_left) {
-			transform.position = new Vector3 (transform.position.x - (1.8f) * Time.deltaTime,
+			transform.position = new Vector3 (transform.position.x - 1.8f * Time.deltaTime,
 			                                  transform.position.y,
 			                                  transform.position.z);
 			
@@ -95,7 +95,7 @@ public class Vehicles : MonoBehaviour
 			                                     -5,
 			                                     transform.eulerAngles.z);
 		} else if (turn_right == true && transform.position.x < side_limit_right) {
-			transform.position = new Vector3 (transform.position.x + (1.8f) * Time.deltaTime,
+			transform.position = new Vector3 (transform.position.x + 1.8f * Time.deltaTime,
 			                                  transform.position.y,
 			                                  transform.position.z);
 			
@@ -112,23 +112,23 @@ public class Vehicles : MonoBehaviour
 		// units per second until culled.
 		if (crashed == true) {
 			if (explode_left == true) {
-				transform.position = new Vector3 (transform.position.x - (8) * Time.deltaTime,
+				transform.position = new Vector3 (transform.position.x - 8 * Time.deltaTime,
 			                                  transform.position.y,
 			                                  transform.position.z);
 			
 				// Spins 60 degrees a second about the vertical axis.
 				transform.eulerAngles = new Vector3 (transform.eulerAngles.x,
-			                                     (transform.eulerAngles.y - (60) * Time.deltaTime),
+			                                     transform.eulerAngles.y - 60 * Time.deltaTime,
 			                                     transform.eulerAngles.z);
 			}
 		
 			if (explode_right == true) {
-				transform.position = new Vector3 (transform.position.x + (8) * Time.deltaTime,
+				transform.position = new Vector3 (transform.position.x + 8 * Time.deltaTime,
 			                                  transform.position.y,
 			                                  transform.position.z);
 			
 				transform.eulerAngles = new Vector3 (transform.eulerAngles.x,
-			                                     (transform.eulerAngles.y + (60) * Time.deltaTime),
+			                                     transform.eulerAngles.y + 60 * Time.deltaTime,
 			                                     transform.eulerAngles.z);
 			}
 		}

@@ -79,7 +79,7 @@ public class Vehicles_Collision_Detector_Sides : MonoBehaviour
 		                                                          	score_message_big_Clone.transform.position.y,
 		                                                          	score_message_big_Clone.transform.position.z);
 		score_message_big_Clone.transform.position = new Vector3 (score_message_big_Clone.transform.position.x,
-		                                                          (transform.position.y + 0.3f),
+		                                                          transform.position.y + 0.3f,
 		                                                          score_message_big_Clone.transform.position.z);
 		score_message_big_Clone.transform.position = new Vector3 (score_message_big_Clone.transform.position.x,
 		                                                          score_message_big_Clone.transform.position.y,
