@@ -27,7 +27,4 @@ public class Button_Accelerate : MonoBehaviour {
             if (Input.GetMouseButtonUp(0) == true && player_Object.animation["Player_Wheelie_Start"].enabled == true) { player_Object.animation.Play("Player_Wheelie_Stop"); }
         }
     }
-
-    public virtual void Main() {
-    }
 }

@@ -35,9 +35,8 @@ public class Level_Creator : MonoBehaviour
 				GameObject levelClone = (GameObject)Instantiate (level [level_number]);
 				// Next segment goes distance ahead of the segment that started last, since every
 				// Start overwrites levelPositionZ.
-				var z = Controller.levelPositionZ + distance;
 				var pos = levelClone.transform.position;
-				pos.z = z;
+				pos.z = Controller.levelPositionZ + distance;
 				levelClone.transform.position = pos;
 				// Removes the trigger so one segment spawns only one follower.
 				Destroy (this.gameObject);
@@ -46,9 +45,8 @@ public class Level_Creator : MonoBehaviour
 				changeLevel = true;
 				level_number = UnityEngine.Random.Range (0, levelQTY);
 				GameObject levelClone = (GameObject)Instantiate (level [level_number]);
-				var z = Controller.levelPositionZ + distance;
 				var pos = levelClone.transform.position;
-				pos.z = z;
+				pos.z = Controller.levelPositionZ + distance;
 				levelClone.transform.position = pos;
 				Destroy (this.gameObject);
 			}

@@ -11,7 +11,7 @@ public class Level_Instantiate : MonoBehaviour
 	public virtual void Start ()
 	{
 		// Spawns a segment of the current theme, then removes itself so it runs only once.
-		GameObject levelClone = (GameObject)Instantiate (level [Level_Creator.level_number]);
+		Instantiate (level [Level_Creator.level_number]);
 		Destroy (this.gameObject);
 	}
 }

@@ -20,12 +20,10 @@ public class Vehicles_Emitter : MonoBehaviour
 		GameObject vehicle_Clone = (GameObject)Instantiate (vehicles [UnityEngine.Random.Range (0, vehiclesQTY)]);
 
 		//Atualiza a posição dos carros de acordo com a posição do criador da pista
-		float x_position = transform.position.x;
 		// The car takes the emitter's x and z but keeps its prefab's own height.
-		vehicle_Clone.transform.position = new Vector3 (x_position, vehicle_Clone.transform.position.y, vehicle_Clone.transform.position.z);
+		vehicle_Clone.transform.position = new Vector3 (transform.position.x, vehicle_Clone.transform.position.y, vehicle_Clone.transform.position.z);
 
-		float z_position = transform.position.z;
-		vehicle_Clone.transform.position = new Vector3 (vehicle_Clone.transform.position.x, vehicle_Clone.transform.position.y, z_position);
+		vehicle_Clone.transform.position = new Vector3 (vehicle_Clone.transform.position.x, vehicle_Clone.transform.position.y, transform.position.z);
 
 	}
 }

@@ -73,8 +73,7 @@ public class Vehicles_Emitter_Holder : MonoBehaviour
 			vehicle_Clone.transform.position = new Vector3 (transform.position.x, vehicle_Clone.transform.position.y, vehicle_Clone.transform.position.z);
 			
 			// Spawns 10 units ahead of the emitter.
-			float z_position = transform.position.z + 10;
-			vehicle_Clone.transform.position = new Vector3 (vehicle_Clone.transform.position.x, vehicle_Clone.transform.position.y, z_position);
+			vehicle_Clone.transform.position = new Vector3 (vehicle_Clone.transform.position.x, vehicle_Clone.transform.position.y, transform.position.z + 10);
 		}
 	}
 }
