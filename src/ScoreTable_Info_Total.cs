@@ -73,7 +73,6 @@ public class ScoreTable_Info_Total : MonoBehaviour
             {//if textCount more current total score
                 textCount = Controller.total;
                 transform.parent.audio.Stop();
-                textCount = Controller.total;
             }
         }
         text = textCount.ToString("F0");//replace gui text string with textCount variable
